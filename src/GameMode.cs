@@ -1,0 +1,10 @@
+public enum GameMode
+{
+	SniperMode,
+	KnifeMode,
+	ZombieMode,
+	CompetitiveMode,
+	EliteMode,
+	HostageRescue,
+	BreakBomb
+}

@@ -1,0 +1,7 @@
+public enum GameState
+{
+	PLAY,
+	PAUSE,
+	QGAMEOVER,
+	PROGRESS
+}

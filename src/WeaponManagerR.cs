@@ -1,0 +1,6 @@
+public class WeaponManagerR
+{
+	public int getCurSelectedSubGun(){
+		return PlayerRManager.player.getCurSelectedSubGun();
+	}
+}
