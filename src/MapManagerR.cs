@@ -114,7 +114,9 @@ public class MapManagerR
 		return (MapR)maps[index];
 	}
 	
-	public void CreateMap(){}
+	public void CreateMap(){
+		Object.Instantiate(GetCurMap().getPref());
+	}
 
 	public void ClearAllMaps(){
 		// This local array hides the maps field. Only scene objects tagged "MAP" are destroyed,

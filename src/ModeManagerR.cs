@@ -121,13 +121,17 @@ public class ModeManagerR{
 		switch(gameMode){
 		case GameMode.BreakBomb:
 			// The key is the prefix, then the map's display name, then the level, for example
-			// "BombBreakModeStarsHot Desert3". Only BreakBomb and HostageRescue are stored. Other
-			// modes are ignored here, and getStars returns 0 for them.
+			// "BombBreakModeStarsHot Desert3". Only BreakBomb, HostageRescue and ZombieMode are
+			// stored. Other modes are ignored here, and getStars returns 0 for them.
 			PreviewLabs.PlayerPrefs.SetInt(BombBreakModeStars+GameR.mapManager.GetMapByIndex(mapIndex).name+level, stars);
 		    PreviewLabs.PlayerPrefs.Flush();
 			break;
 		case GameMode.HostageRescue:
 			PreviewLabs.PlayerPrefs.SetInt(HostageRescueModeStars+GameR.mapManager.GetMapByIndex(mapIndex).name+level, stars);
+		    PreviewLabs.PlayerPrefs.Flush();
+			break;
+		case GameMode.ZombieMode:
+			PreviewLabs.PlayerPrefs.SetInt(ZombieModeStars+GameR.mapManager.GetMapByIndex(mapIndex).name+level, stars);
 		    PreviewLabs.PlayerPrefs.Flush();
 			break;
 		}
@@ -140,6 +144,8 @@ public class ModeManagerR{
 			return PreviewLabs.PlayerPrefs.GetInt(BombBreakModeStars+GameR.mapManager.GetMapByIndex(mapIndex).name+level, 0);
 		case GameMode.HostageRescue:
 			return PreviewLabs.PlayerPrefs.GetInt(HostageRescueModeStars+GameR.mapManager.GetMapByIndex(mapIndex).name+level, 0);
+		case GameMode.ZombieMode:
+			return PreviewLabs.PlayerPrefs.GetInt(ZombieModeStars+GameR.mapManager.GetMapByIndex(mapIndex).name+level, 0);
 		}
 		return 0;
 	}

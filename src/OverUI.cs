@@ -608,6 +608,7 @@ public class OverUI : MonoBehaviour
 	
 	private void ShowCBtn()
 	{
+		EnableBtn();
 	}
 	
 	private static Dictionary<string,int> km = new Dictionary<string,int>();

@@ -101,6 +101,7 @@ public class PauseUI : MonoBehaviour
 			GameR.SetSmoothSpeed(GameR.smoothSpeed);
 			
 			PlayUI.playUIScript.ShowPlay(true);
+			GameR.SetGameState(preState);
 		}
 		else if("Exit".Equals(btnname))
 		{
