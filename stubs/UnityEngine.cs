@@ -1,6 +1,7 @@
 // Plain stand-in for the Unity engine: only the members the game's scripts call, plus Time.Advance
 // for the host (example/, tests/) to move the clock on. Scenes are not rebuilt: the scene is the
-// list of GameObjects made so far, and a scene load is only recorded and logged.
+// list of GameObjects made so far, and a scene load empties it and is recorded and logged: the host
+// builds the next scene's objects.
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
@@ -123,14 +124,14 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static int loadedLevel;
-		/// The last scene loaded: a level's index, or the name of a scene loaded by name.
+		/// The last scene loaded: "level " and its index, or the name it was loaded by.
 		public static string loadedLevelName;
 		/// How many loads have finished (the host's record).
 		public static int loadCount;
 
 		public static void LoadLevel(int index){
 			loadedLevel = index;
-			Loaded(string.Empty + index);
+			Loaded("level " + index);
 		}
 
 		/// The load waits for allowSceneActivation to be set to true.
@@ -139,7 +140,9 @@ namespace UnityEngine
 			return new AsyncOperation(levelName);
 		}
 
+		/// The loaded scene replaces the old one, whose objects are gone.
 		internal static void Loaded(string scene){
+			GameObject.scene.Clear();
 			loadedLevelName = scene;
 			loadCount++;
 			Debug.Log("Scene loaded: " + scene);
