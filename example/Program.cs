@@ -52,7 +52,7 @@ public static class Program
 				{
 					return false;
 				}
-				int map = Int(w[2]);
+				int map = Int(w[2]), level = Int(w[3]);
 				if(map < 1 || map > GameR.mapManager.maps.Count)
 				{
 					return false;
@@ -63,7 +63,7 @@ public static class Program
 					loads = Application.loadCount;
 					scene = new RoundScene();
 				}
-				scene.Round(Enum.Parse<GameMode>(w[1]), map, Int(w[3]));
+				scene.Round(Enum.Parse<GameMode>(w[1]), map, level);
 				return true;
 			case "end":
 				if(w.Length != 7 || Array.IndexOf(new string[] { "win", "timeup", "fail" }, w[1]) < 0)
