@@ -156,9 +156,6 @@ public class ModeManagerR{
 		knifeModeActive= PreviewLabs.PlayerPrefs.GetBool(ModeActive+GameMode.KnifeMode, false);
 		sniperModeActive= PreviewLabs.PlayerPrefs.GetBool(ModeActive+GameMode.SniperMode, false);
         zombieModeLevel = PreviewLabs.PlayerPrefs.GetInt(ZombieModeLevel,1);
-		// This replaces the saved value read just above. After construction zombieModeLevel is 4
-		// until SetZombieModeLevel runs.
-		zombieModeLevel=4;
 	}
 	
 	public int getBombBreakModeLevel(int mapindex){

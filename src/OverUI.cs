@@ -88,7 +88,7 @@ public class OverUI : MonoBehaviour
 			case "RestartBtn":
 				PlayerRManager.player.blood = 100;
 				qOver.SetActive(false);
-				// On a win, ShowQOver has already advanced the level counter for these three
+				// On a win, ShowQOver has already advanced the level counter for these four
 				// modes. Stepping it back makes Restart replay the level just played.
 				if(GameR.gameManager.bWin){
 					switch(GameR.modeManager.curMode){
@@ -100,6 +100,9 @@ public class OverUI : MonoBehaviour
 							break;
 						case GameMode.BreakBomb:
 							BreakBombModeManager.curSelectLevel--;
+							break;
+						case GameMode.ZombieMode:
+							ZombieQModeManager.curSelectLevel--;
 							break;
 					}
 				}				

@@ -255,9 +255,9 @@ public class PlayerR
 		PreviewLabs.PlayerPrefs.Flush();
 	}
 	public void setETJ(bool bWin,int EKills,int EHeadShots){
-		// The saved kill count is replaced only when EKills is greater than the in-memory field.
-		// The field itself is not changed.
+		// The best kill count, in the field and saved, is replaced only when EKills is greater.
 		if(EKills>this.EKills){
+			this.EKills = EKills;
             PreviewLabs.PlayerPrefs.SetInt(PlayerREKills, EKills);
 		}
 		PreviewLabs.PlayerPrefs.Flush();
@@ -529,12 +529,10 @@ public class PlayerR
 		bRemoveAds = PreviewLabs.PlayerPrefs.GetBool(bRemoveAdsStr, true);
         defense = PreviewLabs.PlayerPrefs.GetFloat(PlayerRDefense , 0);
 		
-		// Both values read here are overwritten on the next lines, so after loading curSelectedGun
-		// and curSelectedSubGun are always 4. The main gun comes from its own key and defaults to
-		// 3.
-		curSelectedSubGun = PreviewLabs.PlayerPrefs.GetInt(PlayerRCurSelectedGun , 4);
+		// Each gun comes from its own key. The gun and sub gun default to 4, the main gun to 3.
+		curSelectedGun = PreviewLabs.PlayerPrefs.GetInt(PlayerRCurSelectedGun , 4);
 		curSelectedMainGun = PreviewLabs.PlayerPrefs.GetInt(PlayerRCurSelectedMainGun , 3);
-		curSelectedGun = curSelectedSubGun = 4;
+		curSelectedSubGun = PreviewLabs.PlayerPrefs.GetInt(PlayerRCurSelectedSubGun , 4);
 	
 		// deflevel is loaded from the shared level key. This also sets defensePower.
 		deflevel = PreviewLabs.PlayerPrefs.GetInt(PlayerRLevel , 0);

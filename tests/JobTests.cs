@@ -67,6 +67,7 @@ public class JobTests
 		GameR.mapManager.GetMapByIndex(4).setActive(false);
 		modes.SetZombieModeLevel(40);
 		Assert.Equal(40, modes.zombieModeLevel);
+		Assert.Equal(40, new ModeManagerR().zombieModeLevel);
 		Assert.True(GameR.mapManager.GetMapByIndex(4).isActive());
 	}
 
@@ -101,6 +102,8 @@ public class JobTests
 		player.setGift2(true);
 		player.setName("Ann");
 		player.addKillCount(3);
+		player.setCurSelectedGun(5);
+		player.setCurSelectedSubGun(2);
 
 		PlayerR loaded = new PlayerR();
 
@@ -114,6 +117,8 @@ public class JobTests
 		Assert.True(loaded.bGift2);
 		Assert.Equal("Ann", loaded.name);
 		Assert.Equal(player.killCount, loaded.killCount);
+		Assert.Equal(5, loaded.getCurSelectedGun());
+		Assert.Equal(2, loaded.getCurSelectedSubGun());
 	}
 
 	[Fact]

@@ -45,17 +45,18 @@ public class RuleTests
 	}
 
 	[Theory]
-	[InlineData(true)]
-	[InlineData(false)]
-	public void RestartReplaysTheLevelJustPlayed(bool win)
+	[InlineData(GameMode.BreakBomb, true)]
+	[InlineData(GameMode.BreakBomb, false)]
+	[InlineData(GameMode.ZombieMode, true)]
+	public void RestartReplaysTheLevelJustPlayed(GameMode mode, bool win)
 	{
-		RoundScene scene = Setup.Play(GameMode.BreakBomb, 1, 5, win, 8, 10);
+		RoundScene scene = Setup.Play(mode, 1, 5, win, 8, 10);
 		int loads = Application.loadCount;
 		PlayerRManager.player.blood = 20;
 
 		scene.Click("RestartBtn");
 
-		Assert.Equal(5, BreakBombModeManager.curSelectLevel);
+		Assert.Equal(5, mode == GameMode.ZombieMode ? ZombieQModeManager.curSelectLevel : BreakBombModeManager.curSelectLevel);
 		Assert.Equal(100, PlayerRManager.player.blood);
 		Assert.False(scene.over.qOver.activeSelf);
 		Assert.Equal(loads + 1, Application.loadCount);
@@ -140,6 +141,7 @@ public class RuleTests
 		Setup.Play(GameMode.KnifeMode, 1, 1, false, 8, 10);
 		PlayerRManager.player.EKills = 0;
 		Setup.Play(GameMode.EliteMode, 1, 1, true, 8, 10);
+		PlayerRManager.player.setETJ(false, 5, 0);
 
 		Assert.Equal(winsMap2 + 1, PreviewLabs.PlayerPrefs.GetInt("P.CWinMap2", 0));
 		Assert.Equal(killsMap2 + 10, PreviewLabs.PlayerPrefs.GetInt("P.CKillsMap2", 0));
