@@ -249,7 +249,7 @@ public class OverUI : MonoBehaviour
 				// Hit ratio. For example, 8 of 10 is 0.8 and gives three stars, 6 of 10 gives two,
 				// and 5 of 10 gives one. Exactly 0.7 gives two and exactly 0.5 gives one. With
 				// shootCount 0 the float division gives NaN or infinity, and NaN fails both tests.
-				float score = (float)player.shoothited / (float)player.shootCount;
+				float score = (float)player.shoothited / player.shootCount;
 				
 				if(score > 0.7f)
 				{
@@ -296,7 +296,7 @@ public class OverUI : MonoBehaviour
 			
 			if(GameR.gameManager.bWin)
 			{
-                float score = (float)player.shoothited / (float)player.shootCount;
+                float score = (float)player.shoothited / player.shootCount;
                 Debug.Log(player.shoothited);
                 Debug.Log(player.shootCount);
                 int newStars = 0;
@@ -374,7 +374,7 @@ public class OverUI : MonoBehaviour
 			
 			if(GameR.gameManager.bWin)
 			{
-                float score = (float)player.shoothited / (float)player.shootCount;
+                float score = (float)player.shoothited / player.shootCount;
                 Debug.Log(player.shoothited);
                 Debug.Log(player.shootCount);
                 int newStars = 0;
@@ -433,7 +433,7 @@ public class OverUI : MonoBehaviour
 			
 			if(GameR.gameManager.bWin)
 			{
-                float score = (float)player.shoothited / (float)player.shootCount;
+                float score = (float)player.shoothited / player.shootCount;
                 Debug.Log(player.shoothited);
                 Debug.Log(player.shootCount);
                 int newStars = 0;

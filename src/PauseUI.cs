@@ -72,13 +72,13 @@ public class PauseUI : MonoBehaviour
 		// For example, slider 0.4 gives (0.4 + 0.1) * 2 = 1.0. The field changes live, and the
 		// setters run only on Resume.
 		GameR.sensitivityValue = (sensitivity.value + 0.1f) * 2.0f;
-		sensitivityValue.text = string.Empty + GameR.sensitivityValue.ToString("0.00");
+		sensitivityValue.text = GameR.sensitivityValue.ToString("0.00");
 	}
 	
 	public void SmoothSpeedChange()
 	{
 		GameR.smoothSpeed = (smoothSpeedSlider.value + 0.1f) * 2.0f;
-		smoothSpeedLabel.text = string.Empty + GameR.smoothSpeed.ToString("0.00");
+		smoothSpeedLabel.text = GameR.smoothSpeed.ToString("0.00");
 	}
 	
 	public void PauseBtnResponse()
