@@ -3,12 +3,12 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test a job of jobs.md, through the game's classes as the game joins them.
+/// One test for each thing the game does, through its classes as the game joins them.
 /// </summary>
 public class JobTests
 {
 	[Fact]
-	public void J1_StartCreatesTheManagersLoadsProgressAndEachPanelHides()
+	public void StartCreatesTheManagersLoadsProgressAndEachPanelHides()
 	{
 		RoundScene scene = new RoundScene();
 
@@ -26,7 +26,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J2_MapsAreNamedPricedUnlockedAndPutIntoTheScene()
+	public void MapsAreNamedPricedUnlockedAndPutIntoTheScene()
 	{
 		MapManagerR maps = GameR.mapManager;
 		new RoundScene();
@@ -52,7 +52,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J3_ModesSaveBoughtFlagsStarsLevelsAndTheZombieLevelUnlocksMaps()
+	public void ModesSaveBoughtFlagsStarsLevelsAndTheZombieLevelUnlocksMaps()
 	{
 		ModeManagerR modes = GameR.modeManager;
 		modes.setModeActive(GameMode.KnifeMode);
@@ -72,7 +72,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J4_RoundStartSpawnsTheRolesAndResetsCountersAndClock()
+	public void RoundStartSpawnsTheRolesAndResetsCountersAndClock()
 	{
 		RoundScene scene = new RoundScene();
 		BreakBombModeManager.killedCount = 9;
@@ -92,7 +92,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J5_EachPlayerSetterSavesAndANewLoadRestoresIt()
+	public void EachPlayerSetterSavesAndANewLoadRestoresIt()
 	{
 		PlayerR player = PlayerRManager.player;
 		player.setCoins(5000);
@@ -122,7 +122,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J6_AWonRoundShowsTheResultCreditsCoinsLightsStarsAndAdvancesTheLevel()
+	public void AWonRoundShowsTheResultCreditsCoinsLightsStarsAndAdvancesTheLevel()
 	{
 		RoundScene scene = new RoundScene();
 		int level = GameR.modeManager.getBombBreakModeLevel(0);
@@ -161,7 +161,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J7_MenuLoadsBehindTheProgressBarAndIgnoresTapsMeanwhile()
+	public void MenuLoadsBehindTheProgressBarAndIgnoresTapsMeanwhile()
 	{
 		RoundScene scene = Setup.Play(GameMode.HostageRescue, 1, 1, true, 8, 10);
 		int loads = Application.loadCount;
@@ -181,7 +181,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J8_PauseFreezesTimeAndResumeSavesTheSlidersAndRestoresTheState()
+	public void PauseFreezesTimeAndResumeSavesTheSlidersAndRestoresTheState()
 	{
 		RoundScene scene = new RoundScene();
 		scene.Round(GameMode.EliteMode, 1, 1);
